@@ -401,7 +401,7 @@ namespace ConvertorClasses
 			try
 			{
 				// The file always sits beside the executing assembly under the same name.
-				string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+				string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 				
 				// Any earlier file is removed before WriteXml writes the current DataSet.
 				if (System.IO.File.Exists(path + @"\currencies.xml"))

@@ -924,6 +924,7 @@ namespace PocketMeasureConverter
         lastInputValue = "";
         calc.LastEnteredOperand = "";
         calc.LastEnteredNumber = 0;
+        calc.Clear();
         this.error = false;
       }
       else

@@ -569,7 +569,8 @@ namespace Talridor.Controls
 
 		private void btnCurrency_Click(object sender, EventArgs e)
 		{
-
+			if( this.ReloadTXTBoxesEvent != null)
+				this.ReloadTXTBoxesEvent(16); 
 		}
 
 		private void btnEnergy_Click(object sender, EventArgs e)
