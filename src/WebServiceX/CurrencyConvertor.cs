@@ -16,14 +16,15 @@ namespace PocketMeasureConverter.WebServiceX
 
 	/// <summary>
 	/// Client of the currency web service (SOAP 1.1, document/literal). Its address is the
-	/// setting of the same name in the program's .config file.
+	/// setting of the same name in the program's .config file, opened by path: Mono's
+	/// SoapHttpClientProtocol constructor swaps the configuration system that AppSettings reads.
 	/// </summary>
 	[WebServiceBinding(Name = "CurrencyConvertorSoap", Namespace = "http://www.webserviceX.NET/")]
 	public class CurrencyConvertor : SoapHttpClientProtocol
 	{
 		public CurrencyConvertor()
 		{
-			this.Url = ConfigurationManager.AppSettings["PocketMeasureConverter.WebServiceX.CurrencyConvertor"];
+			this.Url = ConfigurationManager.OpenExeConfiguration(System.Reflection.Assembly.GetExecutingAssembly().Location).AppSettings.Settings["PocketMeasureConverter.WebServiceX.CurrencyConvertor"].Value;
 		}
 
 		/// <summary>

@@ -186,10 +186,12 @@ namespace Talridor.Controls
 					if ((maxIndex==Text.LastIndexOf("="))||(((maxIndex==Text.LastIndexOf("-"))&&(Text.LastIndexOf("-")==Text.LastIndexOf("=")+1))))
 					{
 						bool flag=false;
-						if (maxIndex==Text.LastIndexOf("-"))
+						if (maxIndex!=-1 && maxIndex==Text.LastIndexOf("-"))
 						{
 							Text=Text.Remove(0,maxIndex+1);
 							flag = true;
+							// Nothing is wrapped, so the count stays even and the next press wraps.
+							plusMinusPressed++;
 						}
 						else
 						{
