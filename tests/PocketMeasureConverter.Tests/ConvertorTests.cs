@@ -13,9 +13,9 @@ namespace PocketMeasureConverter.Tests
 		/// <summary>
 		/// The category ids of the buttons down the left edge, top to bottom.
 		/// </summary>
-		public static readonly int[] CategoryButtonIds = { 2, 1, 3, 4, 5, 6, 7, 8, 9, 11, 12, 10, 15, 13, 14, 16 };
+		internal static readonly int[] CategoryButtonIds = { 2, 1, 3, 4, 5, 6, 7, 8, 9, 11, 12, 10, 15, 13, 14, 16 };
 
-		public static void Category(int id)
+		internal static void Category(int id)
 		{
 			ProgramFixture.Tap(frmMain.Convertor, 10, 34 + 18 * Array.IndexOf(CategoryButtonIds, id));
 		}
@@ -23,7 +23,7 @@ namespace PocketMeasureConverter.Tests
 		/// <summary>
 		/// Taps keypad keys: digits, "." for the decimal separator and "C" for Clear.
 		/// </summary>
-		public static void Keys(string keys)
+		internal static void Keys(string keys)
 		{
 			foreach (char key in keys)
 			{
@@ -32,7 +32,7 @@ namespace PocketMeasureConverter.Tests
 			}
 		}
 
-		public static TextBoxConv[] Rows()
+		internal static TextBoxConv[] Rows()
 		{
 			return ProgramFixture.Find<TextBoxConv>(frmMain.Convertor).Parent.Controls.Cast<TextBoxConv>().ToArray();
 		}
