@@ -144,7 +144,7 @@ namespace Calculator
 			{
 				// "+" and "-" close the term: it is added to the sum and the sum is shown.
 				mulOperator = null;
-				sum = addOperator == null ? term : (addOperator == "+" ? sum + term : sum - term);
+				sum = SumWithTerm();
 				addOperator = value;
 				term = 0;
 				lastNumber = sum;
@@ -165,13 +165,21 @@ namespace Calculator
 			}
 			else
 			{
-				result = addOperator == null ? term : (addOperator == "+" ? sum + term : sum - term);
+				result = SumWithTerm();
 			}
 			Clear();
 			lastOperator = "=";
 			lastNumber = result;
 			if (ReturnValue != null)
 				ReturnValue(this, new CalcEventArgs(result));
+		}
+
+		/// <summary>
+		/// The sum with the pending term added or subtracted: what "+", "-" and "=" close.
+		/// </summary>
+		private double SumWithTerm()
+		{
+			return addOperator == null ? term : (addOperator == "+" ? sum + term : sum - term);
 		}
 
 		/// <summary>
