@@ -148,7 +148,7 @@ namespace ConvertorClasses
 
 			m = new Measure();
 			m.Name = "poundals/sq ft";
-			m.OwnCoef = 1.44816;
+			m.OwnCoef = 1.488164;
 			measures[24] = m;
 
 			m = new Measure();

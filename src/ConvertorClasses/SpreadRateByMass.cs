@@ -39,7 +39,7 @@ namespace ConvertorClasses
 
 			m = new Measure();
 			m.Name = "in of rainfall";
-			m.OwnCoef = 2.54;
+			m.OwnCoef = 25.4;
 			measures[2] = m;
 
 			m = new Measure();
@@ -54,7 +54,7 @@ namespace ConvertorClasses
 
 			m = new Measure();
 			m.Name = "mg/sq m";
-			m.OwnCoef = 0.001;
+			m.OwnCoef = 0.000001;
 			measures[5] = m;
 
 			m = new Measure();
@@ -79,7 +79,7 @@ namespace ConvertorClasses
 
 			m = new Measure();
 			m.Name = "oz/sq yd";
-			m.OwnCoef = 0.020204469228593366;
+			m.OwnCoef = 0.0339057474748823;
 			measures[10] = m;
 
 			m = new Measure();

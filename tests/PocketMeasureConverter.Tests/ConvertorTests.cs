@@ -152,7 +152,7 @@ namespace PocketMeasureConverter.Tests
 		}
 
 		[Fact]
-		public void WeightAndVolumeConvertThroughTheirFactors()
+		public void UnitsConvertThroughTheirFactors()
 		{
 			ICategory weight = (ICategory)Categories.HTCategories[1];
 			ICategory volume = (ICategory)Categories.HTCategories[5];
@@ -161,6 +161,12 @@ namespace PocketMeasureConverter.Tests
 			Assert.Equal(2000, weight.Convert(1, unit(weight, "ton (US)"), unit(weight, "lb")), 9);
 			Assert.Equal(231, volume.Convert(1, unit(volume, "gal (US)"), unit(volume, "cub in")), 9);
 			Assert.Equal(160, volume.Convert(1, unit(volume, "gal (UK)"), unit(volume, "fl oz (UK)")), 9);
+			ICategory spread = (ICategory)Categories.HTCategories[13];
+			ICategory pressure = (ICategory)Categories.HTCategories[7];
+			Assert.Equal(25.4, spread.Convert(1, unit(spread, "in of rainfall"), unit(spread, "mm of rainfal")), 9);
+			Assert.Equal(0.001, spread.Convert(1, unit(spread, "mg/sq m"), unit(spread, "g/sq m")), 9);
+			Assert.Equal(29.49, spread.Convert(1, unit(spread, "kg/sq m"), unit(spread, "oz/sq yd")), 2);
+			Assert.Equal(1.488164, pressure.Convert(1, unit(pressure, "poundals/sq ft"), unit(pressure, "Pa")), 6);
 		}
 	}
 }
