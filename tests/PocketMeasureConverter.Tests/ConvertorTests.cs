@@ -99,6 +99,27 @@ namespace PocketMeasureConverter.Tests
 			ProgramFixture.Tap(frmMain.Convertor, 197, 228);
 			Assert.Equal(13 - 4 * 32, rows.Top);
 			Assert.True(Rows()[4].IsVisible);
+
+			// The last row, sq yd, selected: GoTo stops with the last row on the lower strip.
+			for (int i = 0; i < 3; i++)
+				ProgramFixture.Tap(frmMain.Convertor, 150, 204);
+			TapRow(4);
+			for (int i = 0; i < 7; i++)
+				ProgramFixture.Tap(frmMain.Convertor, 150, 31);
+			ProgramFixture.Tap(frmMain.Convertor, 197, 228);
+			Keys("C5");
+			Assert.Equal(13 - 7 * 32, rows.Top);
+			Assert.Equal(Enumerable.Range(0, 12).Select(i => i >= 7), Rows().Select(r => r.IsVisible));
+			Assert.Equal("4.18", Rows()[7].Text);
+			SliderToggleButton up = ProgramFixture.Find<SliderToggleButton>(rows.Parent.Controls[0]);
+			SliderToggleButton down = ProgramFixture.Find<SliderToggleButton>(rows.Parent.Controls[1]);
+			Assert.Equal(new[] { 7, 0 }, new[] { up.VisibleUnitCount, down.VisibleUnitCount });
+
+			// Another category selects its first row, and GoTo brings that into view.
+			Category(4);
+			ProgramFixture.Tap(frmMain.Convertor, 197, 228);
+			Assert.Equal(13, rows.Top);
+			Assert.True(Rows()[0].IsVisible);
 		}
 
 		[Fact]
@@ -117,6 +138,8 @@ namespace PocketMeasureConverter.Tests
 			for (int i = 0; i < 20; i++)
 				ProgramFixture.Tap(frmMain.Convertor, 224, 246);
 			Assert.Equal(16, accuracy.AccuracyNumberValue);
+			Keys("C12");
+			Assert.Equal("10.1604000000000", Rows()[1].Text);
 			for (int i = 0; i < 14; i++)
 				ProgramFixture.Tap(frmMain.Convertor, 224, 264);
 			Assert.Equal(2, accuracy.AccuracyNumberValue);

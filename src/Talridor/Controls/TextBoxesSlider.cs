@@ -410,6 +410,7 @@ namespace Talridor.Controls
             ((TextBoxConv)pnlButtons.Controls[0]).IsClicked = true;
             // Every category switch selects the first row.
             clickedTxtBoxIndex = 0 ;
+            currentMeasureHeight = 0;
             ((TextBoxConv)pnlButtons.Controls[0]).ReDraw2();
             SetVisibleTextboxes();
         }
@@ -532,7 +533,7 @@ namespace Talridor.Controls
                     }
                     result = ((ICategory)Categories.HTCategories[categoryID]).Convert(Convert.ToDouble(((TextBoxConv)pnlButtons.Controls[clickedTxtBoxIndex]).Text), fromMeasure, toMeasure);
                     // Results longer than 16 characters are not written and the row keeps its old
-                    // text, e.g. 1e15 with two decimals gives 19 characters.
+                    // text, e.g. 1e16 gives 17 characters even with no decimals.
                     if ((result.ToString(SetAccuracy(result))).Length < 17)
                     {
                         txtBox.SetText(result.ToString(SetAccuracy(result)));
@@ -553,13 +554,14 @@ namespace Talridor.Controls
         }
 
         /// <summary>
-        /// Builds a custom format of "0." plus Accuracy zeros, e.g. 3 gives "0.000". The '.' is
-        /// written out as the current culture's decimal separator.
+        /// Builds a custom format of "0." plus Accuracy zeros, e.g. 3 gives "0.000", with fewer
+        /// zeros where numValue would need more than 16 characters: 10.1604 at 16 gets 13. The '.'
+        /// is written out as the current culture's decimal separator.
         /// </summary>
         private string SetAccuracy(double numValue)
         {
             string stringValue = "0.";
-            for (int i = 0; i < Accuracy; i++)
+            for (int i = 0; i < Math.Min(Accuracy, 15 - numValue.ToString("0").Length); i++)
             {
                 stringValue += "0";
             }
@@ -739,7 +741,8 @@ namespace Talridor.Controls
             {
                 // Otherwise the last row sits on pnlDown, e.g. 10 units: 13 - 5 * 32 = -147, and
                 // -147 + 320 = 173.
-                pnlButtons.Location = new Point(pnlButtons.Location.X, ((pnlUp.Location.Y + pnlUp.Size.Height) - (unitCount - visibleUnitsCount) * unitHeightSize));
+                newPanelButtonPostion = (pnlUp.Location.Y + pnlUp.Size.Height) - (unitCount - visibleUnitsCount) * unitHeightSize;
+                pnlButtons.Location = new Point(pnlButtons.Location.X, newPanelButtonPostion);
             }
             InitializeBtnsUpDownRectanglesUnitCount();
             SetVisibleTextboxes();
@@ -748,7 +751,7 @@ namespace Talridor.Controls
 
         private void InitializeBtnsUpDownRectanglesUnitCount()
         {
-            // Counts the rows before the selected one.
+            // Counts the rows before the selected one, at most the rows that can be hidden above.
             int count = 0;
             foreach (Control ctrl in pnlButtons.Controls)
             {
@@ -763,9 +766,9 @@ namespace Talridor.Controls
                 }
 
             }
-            btnUp.VisibleUnitCount = count;
+            btnUp.VisibleUnitCount = Math.Min(count, unitCount - visibleUnitsCount);
             // E.g. 10 units, selected row 2, 5 visible: 10 - 2 - 5 = 3.
-            btnDown.VisibleUnitCount = unitCount - count - visibleUnitsCount;
+            btnDown.VisibleUnitCount = unitCount - btnUp.VisibleUnitCount - visibleUnitsCount;
             btnUp.Refresh();
             btnDown.Refresh();
         }
