@@ -715,6 +715,7 @@ namespace PocketMeasureConverter
          calc.ChangeLastOperator("+");
          this.tbOutPut.ReplaceLastChar("+");
          this.lastInputValue = "+";
+         calc.LastEnteredOperand = "+";
          return;
       }
         
@@ -786,6 +787,7 @@ namespace PocketMeasureConverter
          calc.ChangeLastOperator("-");
          this.tbOutPut.ReplaceLastChar("-");
          this.lastInputValue = "-";
+         calc.LastEnteredOperand = "-";
          return;
       }
 
@@ -820,6 +822,7 @@ namespace PocketMeasureConverter
          calc.ChangeLastOperator("*");
          this.tbOutPut.ReplaceLastChar("*");
          this.lastInputValue = "*";
+         calc.LastEnteredOperand = "*";
          return;
       }
 
@@ -863,6 +866,7 @@ namespace PocketMeasureConverter
          calc.ChangeLastOperator("/");
          this.tbOutPut.ReplaceLastChar("/");
          this.lastInputValue = "/";
+         calc.LastEnteredOperand = "/";
          return;
       }
 
@@ -888,6 +892,15 @@ namespace PocketMeasureConverter
 
       // EqualCounter initialisieren
       calc.EqualPressedCounter = 0;
+
+      // Where a digit would start a new number, the separator starts one too, as "0.".
+      if (!this.addNum)
+      {
+         if (calc.lastOperator == "=")
+            this.tbOutPut.SetText("");
+         this.tbOutPut.ResultText = "0";
+         this.addNum = true;
+      }
 
       if (this.tbOutPut.ResultText.IndexOf(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator) == -1)
       {
@@ -967,6 +980,8 @@ namespace PocketMeasureConverter
       this.tbOutPut.ResultText = num.ToString();
       this.tbOutPut.AddText("1/n");
       this.tbOutPut.ReDraw();
+      // The next digit starts a new number instead of extending the reciprocal.
+      this.addNum = false;
     }
     #endregion
 
@@ -1049,9 +1064,9 @@ namespace PocketMeasureConverter
     }
 
     /// <summary>
-    /// AddNumer follows the addNum rule and records the memory text in the history and in
-    /// calc.LastEnteredNumber. The next line then sets the display to exactly the memory value,
-    /// since the appending branch could have joined it to the digits already shown.
+    /// The memory value replaces a number being typed: that number leaves the history first, and
+    /// AddNumer starts a new one with the memory text, recording it in the history and in
+    /// calc.LastEnteredNumber.
     /// </summary>
     private void btnMR_Click(object sender, System.EventArgs e)
     {
@@ -1063,9 +1078,9 @@ namespace PocketMeasureConverter
        // EqualCounter initialisieren
        calc.EqualPressedCounter = 0;
 
-       this.AddNumer(this.memory.ToString(), this.addNum);
-       this.tbOutPut.ResultText = this.memory.ToString();
-       this.tbOutPut.ReDraw();
+       if (this.addNum)
+          this.tbOutPut.RemoveLastNum();
+       this.AddNumer(this.memory.ToString(), false);
        this.addNum = false;
     }
 

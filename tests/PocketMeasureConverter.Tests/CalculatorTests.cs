@@ -74,6 +74,9 @@ namespace PocketMeasureConverter.Tests
 			Keys("CC5*+3=");
 			Assert.Equal("8", Display.ResultText);
 			Assert.Equal("5+3=8", Display.Text);
+			Keys("=");
+			Assert.Equal("11", Display.ResultText);
+			Assert.EndsWith("+3=11", Display.Text);
 		}
 
 		[Fact]
@@ -81,6 +84,10 @@ namespace PocketMeasureConverter.Tests
 		{
 			Keys("CC01.5.2");
 			Assert.Equal("1.52", Display.ResultText);
+			Keys("CC5+.3=");
+			Assert.Equal("5.3", Display.ResultText);
+			Keys("CC.5+1=");
+			Assert.Equal("1.5", Display.ResultText);
 		}
 
 		[Fact]
@@ -90,6 +97,8 @@ namespace PocketMeasureConverter.Tests
 			Assert.Equal("4", Display.ResultText);
 			Keys("CC4i");
 			Assert.Equal("0.25", Display.ResultText);
+			Keys("5");
+			Assert.Equal("5", Display.ResultText);
 			Keys("CC0i");
 			Assert.Equal("0", Display.ResultText);
 			Keys("CC5n");
@@ -151,6 +160,12 @@ namespace PocketMeasureConverter.Tests
 			Assert.False(Shows("_MStringVisible"));
 			Keys("CCR");
 			Assert.Equal("0", Display.ResultText);
+			Keys("CC5MCC2+1R=");
+			Assert.Equal("7", Display.ResultText);
+			Keys("=");
+			Assert.Equal("12", Display.ResultText);
+			Keys("XCC3mCC12R");
+			Assert.Equal("-3", Display.ResultText);
 		}
 
 		[Fact]
@@ -159,11 +174,16 @@ namespace PocketMeasureConverter.Tests
 			Keys("CC12+34C");
 			Assert.Equal("0", Display.ResultText);
 			Assert.Equal("12+", Display.Text);
+			Assert.Equal("12+", Display.VisibleString);
 			Keys("5=");
 			Assert.Equal("17", Display.ResultText);
 			Keys("CC5+CC3=");
 			Assert.Equal("3", Display.ResultText);
 			Assert.Equal("3=3", Display.Text);
+			Keys("CC7nCn");
+			Assert.Equal("0", Display.ResultText);
+			Keys("CC5*3nC4=");
+			Assert.Equal("5*4=20", Display.Text);
 		}
 
 		[Fact]
@@ -176,6 +196,11 @@ namespace PocketMeasureConverter.Tests
 			Assert.Equal(end - 2, Field<int>("currentPos"));
 			Keys(">");
 			Assert.Equal(end - 1, Field<int>("currentPos"));
+
+			Keys("CC123456789+123456789+123456789+12345C");
+			Assert.Equal("456789+123456789+123456789+", Display.VisibleString);
+			Keys("CC123456789+123456789+123456789+12345nn<");
+			Assert.Equal("89+123456789+123456789+1234", Display.VisibleString);
 		}
 
 		[Fact]

@@ -124,14 +124,19 @@ namespace Talridor.Controls
 			int equalIndex=Text.LastIndexOf("=");
 						
 			// '=' is not considered here, and with no operator maxIndex is -1, so the whole text
-			// is removed. For example "12+345" becomes "12+", and text ending in an operator is
-			// left unchanged.
+			// is removed. For example "12+345" becomes "12+", "5*(-3)" becomes "5*", and text
+			// ending in an operator is left unchanged.
 			int maxIndex=Math.Max(Math.Max(plusIndex,minusIndex),Math.Max(multyIndex,divideIndex));
+			if (Text.EndsWith(")"))
+				maxIndex=Text.LastIndexOf("(")-1;
 			
 			if (maxIndex!=Text.Length-1)
 			{
 				Text=Text.Remove(maxIndex+1, Text.Length-(maxIndex+1));
 			}
+			plusMinusPressed=0;
+			// A shorter text moves the window back, so it still ends at the end of the text.
+			currentPos=Math.Max(0,Math.Min(currentPos,Text.Length-movabelTextLength));
 			if (Text.Length>movabelTextLength)
 				VisibleString=Text.Substring(currentPos,movabelTextLength);
 			else
@@ -256,7 +261,8 @@ namespace Talridor.Controls
 				// unwrapping.
 				plusMinusPressed=0;
 			}
-			VisibleString=Text;
+			currentPos=Math.Max(0,Math.Min(currentPos,Text.Length-movabelTextLength));
+			VisibleString=Text.Substring(currentPos,Math.Min(movabelTextLength,Text.Length));
 			// Scrolls so the end of the text stays visible. With 30 characters and currentPos 0
 			// the loop runs 3 times, leaving currentPos 3 and the last 27 characters shown.
 			while(currentPos+movabelTextLength<Text.Length)
@@ -334,10 +340,11 @@ namespace Talridor.Controls
 			gr.DrawString(VisibleString, Font,new SolidBrush(ForeColor),x, MovableTextY);
 			int l=gr.MeasureString(resultText,resultTextFont).ToSize().Width;
 			int a=170-30;			
-			// From here on VisibleString holds resultText for base.InitPicture, so it must be set
-			// again before the next ReDraw.
+			// base.InitPicture draws VisibleString, so it holds resultText only meanwhile.
+			string history=VisibleString;
 			VisibleString=resultText;
 			base.InitPicture(img);          
+			VisibleString=history;
 			// A new Graphics is created after the base drawing, so the error and "M" markers land
 			// on top of the digits.
 			gr = Graphics.FromImage(img);
