@@ -561,7 +561,8 @@ namespace Talridor.Controls
         private string SetAccuracy(double numValue)
         {
             string stringValue = "0.";
-            for (int i = 0; i < Math.Min(Accuracy, 15 - numValue.ToString("0").Length); i++)
+            int decimals = Math.Min(Accuracy, 15 - numValue.ToString("0").Length);
+            for (int i = 0; i < decimals; i++)
             {
                 stringValue += "0";
             }
