@@ -61,7 +61,8 @@ namespace PocketMeasureConverter.Tests
 			ButtonsSlider slider = new ButtonsSlider(typeof(frmMain).Assembly);
 			List<int> ids = new List<int>();
 			slider.ReloadTXTBoxesEvent += id => ids.Add(id);
-			for (int row = 0; row < 10; row++)
+			// The row under Area holds no button.
+			for (int row = 0; row < 11; row++)
 				ProgramFixture.Tap(slider, 30, 22 + 18 * row);
 			Assert.Equal(new[] { 2, 1, 3, 4, 5, 16, 6, 7, 8, 9 }, ids);
 

@@ -475,28 +475,25 @@ namespace Talridor.Controls
 			this.pnlButtons.Controls.Add(btn);
 
 			///Area
-			for (int i=0; i < this.unitCount; i++)
-			{
-				backImg							= assembly.GetManifestResourceStream("PocketMeasureConverter.Buttons_Resources.btnArea.gif");
-				backIm							= new Bitmap( backImg );
+			backImg							= assembly.GetManifestResourceStream("PocketMeasureConverter.Buttons_Resources.btnArea.gif");
+			backIm							= new Bitmap( backImg );
 			
-				clickedImg						= assembly.GetManifestResourceStream("PocketMeasureConverter.Buttons_Resources.btnArea_clicked.gif");
-				clickedIm						= new Bitmap( clickedImg );
-				
-				btn								= new ToggleButton();
-				btn.BackImage					= backIm;
-				btn.ClickedImage				= clickedIm;
-
-				btn.Pressed						= false;
-				btn.Location					= new Point(0 ,  baseUnit );
-				btn.Size						= new Size(this.pnlButtons.Width, this.unitHeightSize);
+			clickedImg						= assembly.GetManifestResourceStream("PocketMeasureConverter.Buttons_Resources.btnArea_clicked.gif");
+			clickedIm						= new Bitmap( clickedImg );
 			
-				btn.Click						+= new System.EventHandler(this.btnArea_Click);
+			btn								= new ToggleButton();
+			btn.BackImage					= backIm;
+			btn.ClickedImage				= clickedIm;
 
-				baseUnit						+= this.unitHeightSize;
+			btn.Pressed						= false;
+			btn.Location					= new Point(0 ,  baseUnit );
+			btn.Size						= new Size(this.pnlButtons.Width, this.unitHeightSize);
+			
+			btn.Click						+= new System.EventHandler(this.btnArea_Click);
 
-				this.pnlButtons.Controls.Add(btn);
-			}
+			baseUnit						+= this.unitHeightSize;
+
+			this.pnlButtons.Controls.Add(btn);
 		}
 
 

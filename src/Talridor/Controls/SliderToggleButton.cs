@@ -114,6 +114,7 @@ namespace Talridor.Controls
 			gr.DrawImage(ClickedImage,0,0,ClientRectangle,GraphicsUnit.Pixel);
 			DrawUnitBackgroundRectangle(gr,coordsOnMouseDown);
 			DrawUnitRectangles(gr,coordsOnMouseDown);
+			gr.Dispose();
 		}
 	
 		protected override void OnMouseUp(MouseEventArgs e)
@@ -127,6 +128,7 @@ namespace Talridor.Controls
 	            visibleUnitCount--;
 
 			DrawUnitRectangles(gr,coordsOnMouseUp);
+			gr.Dispose();
 
             base.OnMouseUp(e);
         }
@@ -142,10 +144,10 @@ namespace Talridor.Controls
 
 			for(int i=0;i<visibleUnitCount;i++)
 			{
-				// Bars that would end past x2+1 are not drawn, and the count is left as it is.
-				// Example: x1=10, x2=50, width 5 gives bars at 11, 17, 23, 29, 35 and 41; a
-				// seventh at 47 would end at 52 and stops the loop.
-				if(x+unitRectangleWidth>coordinates.x1+1+(coordinates.x2-coordinates.x1))
+				// Bars that would reach the right edge line at x2 are not drawn, and the count is
+				// left as it is. Example: x1=10, x2=50, width 5 gives bars at 11, 17, 23, 29, 35
+				// and 41; a seventh at 47 would end at 52 and stops the loop.
+				if(x+unitRectangleWidth>coordinates.x1+(coordinates.x2-coordinates.x1))
 					return;
 
 				gr.FillRectangle(solBrushUnit,x,coordinates.y1+1,unitRectangleWidth,y);

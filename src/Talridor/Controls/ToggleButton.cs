@@ -73,6 +73,7 @@ namespace Talridor.Controls
                 {
                     System.Drawing.Graphics gr = this.CreateGraphics();
                     gr.DrawImage(clickedImage, 0, 0, ClientRectangle, GraphicsUnit.Pixel);
+                    gr.Dispose();
                 }
             }
 
@@ -87,6 +88,7 @@ namespace Talridor.Controls
                 {
                     Graphics gr = this.CreateGraphics();
                     gr.DrawImage(backImage, 0, 0, ClientRectangle, GraphicsUnit.Pixel);
+                    gr.Dispose();
                 }
             }
 

@@ -45,6 +45,8 @@ namespace Talridor.Controls
                 set
                 {
                     defaultButton = value;
+                    if (lastButtonPressed != -1 && lastButtonPressed != value)
+                        ((ToggleButton)buttons[lastButtonPressed]).Pressed = false;
                     ((ToggleButton) buttons[value]).Pressed = true;
                     lastButtonPressed = value;
                 }
