@@ -101,6 +101,8 @@ namespace PocketMeasureConverter.Tests
 			Assert.Equal("5", Display.ResultText);
 			Keys("CC0i");
 			Assert.Equal("0", Display.ResultText);
+			Keys("CC-5+4i=");
+			Assert.Equal("-5+1/4=-4.75", Display.Text);
 			Keys("CC5n");
 			Assert.Equal("-5", Display.ResultText);
 			Assert.Equal("(-5)", Display.Text);

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ConvertorClasses;
 using Talridor.Controls;
@@ -61,6 +62,12 @@ namespace PocketMeasureConverter.Tests
 			Assert.Equal("8.47", Rows()[1].Text);
 			Keys(".5.");
 			Assert.Equal("10.5", Rows()[0].Text);
+			// A number longer than the row's window scrolls right with a redraw.
+			FieldInfo shown = typeof(TextBoxConv).GetField("drawImage", BindingFlags.Instance | BindingFlags.NonPublic);
+			Rows()[1].SetText("12345678901234567890");
+			object before = shown.GetValue(Rows()[1]);
+			Rows()[1].MoveRight();
+			Assert.NotSame(before, shown.GetValue(Rows()[1]));
 			Keys("C");
 			Assert.All(Rows(), r => Assert.Equal("0", r.Text));
 		}
@@ -90,6 +97,7 @@ namespace PocketMeasureConverter.Tests
 			Assert.Equal("1008.00", Rows()[5].Text);
 
 			Panel rows = (Panel)Rows()[0].Parent;
+			((TextBoxesSlider)rows.Parent).ReDraw();
 			ProgramFixture.Tap(frmMain.Convertor, 150, 204);
 			ProgramFixture.Tap(frmMain.Convertor, 150, 204);
 			Assert.Equal(13 - 64, rows.Top);

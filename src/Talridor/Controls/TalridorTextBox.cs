@@ -66,7 +66,10 @@ namespace Talridor.Controls
 		{			
 			// Drawing goes onto a copy, so the Background image itself stays unmarked. Background
 			// must be set first, because CopyBitmap passes it straight to new Bitmap.
+			Image old=drawImage;
 			drawImage=InitPicture(CopyBitmap(background));			
+			if (old!=null && old!=background)
+				old.Dispose();
 			Invalidate();						
 		}
 		
@@ -238,9 +241,9 @@ namespace Talridor.Controls
 				int maxIndex=Math.Max(Math.Max(plusIndex,minusIndex),Math.Max(multyIndex,divideIndex));
 				maxIndex=Math.Max(maxIndex,equalIndex);
 				// After '=' only "1/" plus the result remains ("2*3=6" becomes "1/6"). Otherwise
-				// "1/" prefixes the current operand ("8+4" becomes "8+1/4"). The +- counter is
-				// left as is.
-				if ((maxIndex==Text.LastIndexOf("="))||(Text.LastIndexOf("-")==Text.LastIndexOf("=")+1))
+				// "1/" prefixes the current operand ("8+4" becomes "8+1/4", "-5+4" becomes
+				// "-5+1/4"). The +- counter is left as is.
+				if ((maxIndex==Text.LastIndexOf("="))||((maxIndex==Text.LastIndexOf("-"))&&(Text.LastIndexOf("-")==Text.LastIndexOf("=")+1)))
 				{
 					Text=Text.Remove(0,maxIndex+1);
 					currentPos-=maxIndex+1;
@@ -319,8 +322,8 @@ namespace Talridor.Controls
 						position++;
 					moveRight=true;
 					moveLeft=false;
-					ReDraw();
 				}
+				ReDraw();
 			}
 		}
 		protected Bitmap CopyBitmap(Image source)
@@ -347,6 +350,7 @@ namespace Talridor.Controls
 			VisibleString=history;
 			// A new Graphics is created after the base drawing, so the error and "M" markers land
 			// on top of the digits.
+			gr.Dispose();
 			gr = Graphics.FromImage(img);
 			if (ErrorMessageVisible)
 				gr.DrawString(ErrorMessage,errorTextFont,new SolidBrush(errorTextColor),errorMessageX,errorMessageY);

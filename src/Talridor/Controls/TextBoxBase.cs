@@ -62,6 +62,8 @@ namespace Talridor.Controls
                 DrawNumericSymbols(VisibleString, SmallFontImage, Convert.ToInt32(x), gr, attr, 15);
             else if (this is Talridor.Controls.TalridorTextBox)
                 DrawNumericSymbols(VisibleString, BigFontImage, Convert.ToInt32(x), gr,attr, 30);
+            gr.Dispose();
+            attr.Dispose();
 
             // The same image is returned even when the type matched none of the branches and
             // nothing was drawn.
@@ -88,12 +90,12 @@ namespace Talridor.Controls
             // Длина строки отображаемой в поле ввода.
             if (this is Talridor.Controls.TalridorTextBox)
             {
-                // Estimated big-font width is 11 px per character, with '.' counted as 5 and
-                // '+'/'-' as 8. For example "-12.5" gives 5*11 - 3 - 6 = 46.
+                // Estimated big-font width is 11 px per character, with '.' and ',' counted as 5
+                // and '+'/'-' as 8. For example "-12.5" gives 5*11 - 3 - 6 = 46.
                 width = str.Length * 11;
                 for (int i = 0; i < str.Length; i++)
                 {
-                    if (str[i] == '.')
+                    if (str[i] == '.' || str[i] == ',')
                         width -= 6;
                     else if (str[i] == '+' || str[i] == '-')
                         width -= 3;
@@ -102,12 +104,12 @@ namespace Talridor.Controls
             }
             else
             {
-                // Estimated small-font width is 9 px per character, with '.' counted as 1 and
-                // '+'/'-' as 6. For example "3.14" gives 4*9 - 8 = 28.
+                // Estimated small-font width is 9 px per character, with '.' and ',' counted as 1
+                // and '+'/'-' as 6. For example "3.14" gives 4*9 - 8 = 28.
                 width = str.Length*9;
                 for (int i = 0; i < str.Length; i++)
                 {
-                    if (str[i] == '.')
+                    if (str[i] == '.' || str[i] == ',')
                         width-=8;
                     else if (str[i] == '+' || str[i] == '-')
                         width-=3;

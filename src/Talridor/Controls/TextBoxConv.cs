@@ -92,13 +92,19 @@ namespace Talridor.Controls
 		{
 			// Draws on a copy, so the overlay never builds up in the stored background. Background
 			// must be set, since a Bitmap cannot be made from null.
+			Image old=drawImage;
 			drawImage=InitPicture(CopyBitmap(background));
+			if(old!=null && old!=background && old!=background2)
+				old.Dispose();
 			this.Invalidate();
 		}
 	
 		public void ReDraw2()
 		{
+			Image old=drawImage;
 			drawImage=InitPicture(CopyBitmap(background2));
+			if(old!=null && old!=background && old!=background2)
+				old.Dispose();
 			this.Invalidate();
 		}
 
@@ -193,8 +199,8 @@ namespace Talridor.Controls
 
 					moveRight=true;
 					moveLeft=false;
-					ReDraw();
 				}
+				ReDraw();
 			}
 		}
 		#endregion
@@ -214,22 +220,27 @@ namespace Talridor.Controls
 			
 			if(ErrorMessageVisible)
 			{
-				gr.DrawString(ErrorMessage,errorTextFont,new SolidBrush(this.errorTextColor),errorMessageX,errorMessageY);
+				SolidBrush errorBrush=new SolidBrush(this.errorTextColor);
+				gr.DrawString(ErrorMessage,errorTextFont,errorBrush,errorMessageX,errorMessageY);
+				errorBrush.Dispose();
 			}
 
 			// Measure must be set before any redraw. The "INPUT VALUE" label goes away when
 			// IsClicked is cleared because each redraw starts from a fresh copy of the background;
 			// the blank string itself draws nothing.
-			gr.DrawString(Measure.Name,MeasureFont,new SolidBrush(ForeColor),5,2);
+			SolidBrush brush=new SolidBrush(ForeColor);
+			gr.DrawString(Measure.Name,MeasureFont,brush,5,2);
 
 			if(IsClicked)
 			{
-				gr.DrawString("INPUT VALUE", MeasureFont, new SolidBrush(ForeColor), 82, 2);
+				gr.DrawString("INPUT VALUE", MeasureFont, brush, 82, 2);
 			}
 			else
 			{
-				gr.DrawString("           ", MeasureFont, new SolidBrush(ForeColor), 85, 2);
+				gr.DrawString("           ", MeasureFont, brush, 85, 2);
 			}
+			brush.Dispose();
+			gr.Dispose();
 
 			return img;
 		}
@@ -245,7 +256,7 @@ namespace Talridor.Controls
 
 			for(int i=0;i<str.Length;i++)
 			{
-				if(str[i]=='.')				 
+				if(str[i]==',' || str[i]=='.')
 					len+=((Symbol)SymbolCoordinates.HtSymbols["decimal separator"]).Width;
 
 				if(str[i]=='0')

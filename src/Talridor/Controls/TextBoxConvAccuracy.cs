@@ -54,6 +54,8 @@ namespace Talridor.Controls
 
 			s=System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
 			strm = assembly.GetManifestResourceStream("PocketMeasureConverter.Font_Resources.font.fnt");
+			if(strm!=null)
+				strm.Close();
 		}
 		#endregion
 			

@@ -176,7 +176,8 @@ namespace Talridor.Controls
         
         public void ReDraw()
         {
-            drawImage = InitPicture(CopyBitmap(background));
+            // With no background image drawImage stays null and the default background shows.
+            drawImage = background == null ? null : InitPicture(CopyBitmap(background));
             Invalidate();
         }
         private Image InitPicture(Image img)
@@ -186,6 +187,7 @@ namespace Talridor.Controls
                 return null;
             }
             Graphics gr = Graphics.FromImage(img);
+            gr.Dispose();
             return img;
         }
         protected Bitmap CopyBitmap(Image source)
@@ -351,7 +353,9 @@ namespace Talridor.Controls
             {
                 // Removes from the end so that the remaining rows keep their indices, e.g. 10 rows
                 // and 6 measures removes indices 9 down to 6.
+                Control txtBox = pnlButtons.Controls[i - 1];
                 pnlButtons.Controls.RemoveAt( i - 1);
+                txtBox.Dispose();
             }
             currentTxtBoxCount = 0;
 
