@@ -82,6 +82,13 @@ namespace PocketMeasureConverter
     /// </summary>
     protected override void Dispose( bool disposing )
     {
+      if (disposing)
+      {
+        if (this.backImage != null)
+          this.backImage.Dispose();
+        this.topBorderImage.Dispose();
+        this.buttonCalculator.Dispose();
+      }
       base.Dispose( disposing );
     }
 

@@ -106,6 +106,12 @@ namespace PocketMeasureConverter
             #region Windows Form Designer generated code
         protected override void Dispose( bool disposing )
         {
+            if (disposing)
+            {
+                backImage.Dispose();
+                topBorderImage.Dispose();
+                buttonConvertor.Dispose();
+            }
             base.Dispose(disposing);
         }
 			
@@ -704,8 +710,11 @@ namespace PocketMeasureConverter
             e.Graphics.DrawImage(topBorderImage,btnCalculator.Location.X + btnCalculator.Width,0);
             e.Graphics.DrawImage(buttonConvertor,0,0);
 			Font font=new Font("Arial",7,FontStyle.Regular);						
+			SolidBrush brush=new SolidBrush(Color.FromArgb(201,147,54));
 			e.Graphics.DrawString("www.unit-tools.example",font,
-				new SolidBrush(Color.FromArgb(201,147,54)),linkTextLeft,linkTextTop);
+				brush,linkTextLeft,linkTextTop);
+			font.Dispose();
+			brush.Dispose();
 
             // The update date belongs only to the currency category, so it is drawn only while
             // that category is selected.
@@ -726,15 +735,19 @@ namespace PocketMeasureConverter
         private void DrawCurrencyDateUpdatedString(Graphics gr)
         {
             Font font=new Font("Arial",9,FontStyle.Bold);						
+            SolidBrush brush=new SolidBrush(Color.FromArgb(227,255,130));
                 // "MMM.dd.yy" gives an abbreviated month name, a two-digit day and a two-digit
                 // year, separated by dots.
                 gr.DrawString(System.Convert.ToDateTime(Currency.dataSet.Tables["LastDateUpdated"].Rows[0]["Date"]).ToString("MMM.dd.yy"),
                 font,
-                new SolidBrush(Color.FromArgb(227,255,130)),this.tbAccuracy.Location.X,tbAccuracy.Bottom+13);
+                brush,this.tbAccuracy.Location.X,tbAccuracy.Bottom+13);
+            font.Dispose();
 
             font=new Font("Arial",7,FontStyle.Bold);						
 				gr.DrawString("Last Updated:",font,
-				new SolidBrush(Color.FromArgb(227,255,130)),this.tbAccuracy.Location.X,tbAccuracy.Bottom+5);
+				brush,this.tbAccuracy.Location.X,tbAccuracy.Bottom+5);
+            font.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
