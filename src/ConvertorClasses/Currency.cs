@@ -310,39 +310,39 @@ namespace ConvertorClasses
 			//get ConversionRates from USD
 			try 
 			{
-				((Measure)htCurrencies["EUR"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.EUR); 
-				((Measure)htCurrencies["AUD"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.AUD); 
-				((Measure)htCurrencies["BRL"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.BRL); 
-				((Measure)htCurrencies["CAD"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.CAD); 
-				((Measure)htCurrencies["CHF"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.CHF); 
-				((Measure)htCurrencies["CNY"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.CNY); 
-				((Measure)htCurrencies["CZK"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.CZK); 
-				((Measure)htCurrencies["DKK"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.DKK); 
-				((Measure)htCurrencies["EEK"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.EEK); 
-				((Measure)htCurrencies["GBP"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.GBP); 
-				((Measure)htCurrencies["HKD"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.HKD); 
-				((Measure)htCurrencies["HRK"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.HRK); 
-				((Measure)htCurrencies["HUF"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.HUF); 
-				((Measure)htCurrencies["IDR"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.IDR); 
-				((Measure)htCurrencies["ISK"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.ISK); 
-				((Measure)htCurrencies["JPY"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.JPY); 
-				((Measure)htCurrencies["KRW"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.KRW); 
-				((Measure)htCurrencies["LTL"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.LTL); 
-				((Measure)htCurrencies["LVL"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.LVL); 
-				((Measure)htCurrencies["MXN"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.MXN); 
-				((Measure)htCurrencies["MYR"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.MYR); 
-				((Measure)htCurrencies["NOK"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.NOK); 
-				((Measure)htCurrencies["NZD"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.NZD); 
-				((Measure)htCurrencies["PHP"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.PHP); 
-				((Measure)htCurrencies["PLN"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.PLN); 
-				((Measure)htCurrencies["RUB"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.RUB); 
-				((Measure)htCurrencies["SEK"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.SEK); 
-				((Measure)htCurrencies["SGD"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.SGD); 
-				((Measure)htCurrencies["SKK"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.SKK); 
-				((Measure)htCurrencies["THB"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.THB); 
-				((Measure)htCurrencies["TRY"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.TRY); 
-				((Measure)htCurrencies["ZAR"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.ZAR); 
-				((Measure)htCurrencies["XAU"]).OwnCoef = (double)1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.XAU); 
+				((Measure)htCurrencies["EUR"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.EUR); 
+				((Measure)htCurrencies["AUD"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.AUD); 
+				((Measure)htCurrencies["BRL"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.BRL); 
+				((Measure)htCurrencies["CAD"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.CAD); 
+				((Measure)htCurrencies["CHF"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.CHF); 
+				((Measure)htCurrencies["CNY"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.CNY); 
+				((Measure)htCurrencies["CZK"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.CZK); 
+				((Measure)htCurrencies["DKK"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.DKK); 
+				((Measure)htCurrencies["EEK"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.EEK); 
+				((Measure)htCurrencies["GBP"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.GBP); 
+				((Measure)htCurrencies["HKD"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.HKD); 
+				((Measure)htCurrencies["HRK"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.HRK); 
+				((Measure)htCurrencies["HUF"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.HUF); 
+				((Measure)htCurrencies["IDR"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.IDR); 
+				((Measure)htCurrencies["ISK"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.ISK); 
+				((Measure)htCurrencies["JPY"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.JPY); 
+				((Measure)htCurrencies["KRW"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.KRW); 
+				((Measure)htCurrencies["LTL"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.LTL); 
+				((Measure)htCurrencies["LVL"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.LVL); 
+				((Measure)htCurrencies["MXN"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.MXN); 
+				((Measure)htCurrencies["MYR"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.MYR); 
+				((Measure)htCurrencies["NOK"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.NOK); 
+				((Measure)htCurrencies["NZD"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.NZD); 
+				((Measure)htCurrencies["PHP"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.PHP); 
+				((Measure)htCurrencies["PLN"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.PLN); 
+				((Measure)htCurrencies["RUB"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.RUB); 
+				((Measure)htCurrencies["SEK"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.SEK); 
+				((Measure)htCurrencies["SGD"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.SGD); 
+				((Measure)htCurrencies["SKK"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.SKK); 
+				((Measure)htCurrencies["THB"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.THB); 
+				((Measure)htCurrencies["TRY"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.TRY); 
+				((Measure)htCurrencies["ZAR"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.ZAR); 
+				((Measure)htCurrencies["XAU"]).OwnCoef = 1/ currencyConvertor.ConversionRate(PocketMeasureConverter.WebServiceX.Currency.USD, PocketMeasureConverter.WebServiceX.Currency.XAU); 
 			}
 			catch(Exception)
 			{
@@ -431,7 +431,7 @@ namespace ConvertorClasses
 				return value;
 			}			
 
-			result = (double) (value * fromMeasure.OwnCoef / toMeasure.OwnCoef);
+			result = value * fromMeasure.OwnCoef / toMeasure.OwnCoef;
 
 			return result;
 		}

@@ -147,7 +147,7 @@ namespace ConvertorClasses
 				return value;
 			}
 
-			result = (double) (value * fromMeasure.OwnCoef / toMeasure.OwnCoef);
+			result = value * fromMeasure.OwnCoef / toMeasure.OwnCoef;
 
 			return result;
 		}

@@ -783,10 +783,10 @@ namespace PocketMeasureConverter
             this.Invalidate();
             // The number of measures in the category sets how many boxes the slider sizes, loads
             // and pages through. All three calls must get the same count.
-            tbControl.InitPanelButtonsSize(((ICategory)Categories.HTCategories[(object)categoryId]).Measures.Length);
+            tbControl.InitPanelButtonsSize(((ICategory)Categories.HTCategories[categoryId]).Measures.Length);
             
-            tbControl.LoadTextBoxes(System.Reflection.Assembly.GetExecutingAssembly(),((ICategory)Categories.HTCategories[(object)categoryId]).Measures.Length,categoryId);
-			tbControl.SetSliderButtonsNewValues(((ICategory)Categories.HTCategories[(object)categoryId]).Measures.Length);
+            tbControl.LoadTextBoxes(System.Reflection.Assembly.GetExecutingAssembly(),((ICategory)Categories.HTCategories[categoryId]).Measures.Length,categoryId);
+			tbControl.SetSliderButtonsNewValues(((ICategory)Categories.HTCategories[categoryId]).Measures.Length);
 			
 			tbControl.ClearValues();
 

@@ -57,11 +57,11 @@ namespace Talridor.Controls
 
             // Это сделано для того, чтобы отрисовывать разлишные поля ввода.
             if (this is Talridor.Controls.TextBoxConv)
-                DrawNumericSymbols(VisibleString, SmallFontImage, Convert.ToInt32(x), gr, attr, 15);
+                DrawNumericSymbols(VisibleString, SmallFontImage, x, gr, attr, 15);
             else if (this is Talridor.Controls.TextBoxConvAccuracy)
-                DrawNumericSymbols(VisibleString, SmallFontImage, Convert.ToInt32(x), gr, attr, 15);
+                DrawNumericSymbols(VisibleString, SmallFontImage, x, gr, attr, 15);
             else if (this is Talridor.Controls.TalridorTextBox)
-                DrawNumericSymbols(VisibleString, BigFontImage, Convert.ToInt32(x), gr,attr, 30);
+                DrawNumericSymbols(VisibleString, BigFontImage, x, gr,attr, 30);
             gr.Dispose();
             attr.Dispose();
 
