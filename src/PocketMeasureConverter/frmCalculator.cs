@@ -54,8 +54,6 @@ namespace PocketMeasureConverter
       Assembly myAssembly = Assembly.GetExecutingAssembly();
       Stream stream = null;
 
-      string[] test = myAssembly.GetManifestResourceNames();
-      
       // background image of panel
       stream = myAssembly.GetManifestResourceStream("PocketMeasureConverter.Buttons_Resources.backGround.jpg");
       // Only this resource is checked; when it is absent, backImage stays null.
@@ -174,11 +172,6 @@ namespace PocketMeasureConverter
       // Reference to resources.
       Assembly myAssembly = Assembly.GetExecutingAssembly();
       Stream stream = null;
-
-      string[] test = myAssembly.GetManifestResourceNames();
-
-      // Filepath where application installed.
-      string filePath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
 
       // load image for normal btn of Convertor
       stream = myAssembly.GetManifestResourceStream("PocketMeasureConverter.Buttons_Resources.btnConvertor_Up.gif");

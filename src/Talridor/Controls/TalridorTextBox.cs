@@ -338,11 +338,8 @@ namespace Talridor.Controls
             
 			Graphics gr = Graphics.FromImage(img);			
 			x=MovableTextX;	
-			SolidBrush br = new SolidBrush(BackColor);
 			// The expression line uses GDI+ DrawString; the result below uses the bitmap font.
 			gr.DrawString(VisibleString, Font,new SolidBrush(ForeColor),x, MovableTextY);
-			int l=gr.MeasureString(resultText,resultTextFont).ToSize().Width;
-			int a=170-30;			
 			// base.InitPicture draws VisibleString, so it holds resultText only meanwhile.
 			string history=VisibleString;
 			VisibleString=resultText;
