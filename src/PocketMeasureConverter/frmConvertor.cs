@@ -82,7 +82,7 @@ namespace PocketMeasureConverter
                 stream = currentAssembly.GetManifestResourceStream("PocketMeasureConverter.Buttons_Resources.btnConvertor_Down.gif");
                 buttonConvertor= new Bitmap(stream);
 
-                SymbolCoordinates cordick=new SymbolCoordinates();
+                SymbolCoordinates symbolCoordinates=new SymbolCoordinates();
                 // The Categories instance is not kept, so whatever it prepares must be held
                 // elsewhere, for example in Categories.HTCategories, which ReloadTxtBoxes reads.
                 InitializeCategories();
