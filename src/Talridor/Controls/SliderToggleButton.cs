@@ -147,7 +147,7 @@ namespace Talridor.Controls
 				// Bars that would reach the right edge line at x2 are not drawn, and the count is
 				// left as it is. Example: x1=10, x2=50, width 5 gives bars at 11, 17, 23, 29, 35
 				// and 41; a seventh at 47 would end at 52 and stops the loop.
-				if(x+unitRectangleWidth>coordinates.x1+(coordinates.x2-coordinates.x1))
+				if(x+unitRectangleWidth>coordinates.x2)
 					return;
 
 				gr.FillRectangle(solBrushUnit,x,coordinates.y1+1,unitRectangleWidth,y);
